@@ -24,6 +24,9 @@ public class GameController : MonoBehaviour
         // From Idle, either a held space key or a left click on its press frame loads lvl1.
         if ((gameState == GameState.Idle && Input.GetKey("space")) || (gameState == GameState.Idle && Input.GetMouseButtonDown(0)))
         {
+            // A new game: three lives and no key, whatever the last game left in the statics.
+            playerLive.contadorDeVidas = 3;
+            ballMove.bandera_cuerpo = BarrilMover.bandera_mente = MesaMover.bandera_corazon = false;
             SceneManager.LoadScene("lvl1", LoadSceneMode.Single);
         }
         else if (gameState == GameState.Playing)
@@ -33,10 +36,8 @@ public class GameController : MonoBehaviour
     }
     void Parallax()
     {
-        float finalSpeed = parallaxSpeed + Time.deltaTime;
+        float finalSpeed = parallaxSpeed * Time.deltaTime;
         background.uvRect = new Rect(background.uvRect.x + finalSpeed, 0f, 1f, 1f);
-        // With 0.02 and a 60 fps frame, the background shifts 0.036 and the platform 0.144 per
-        // frame.
         platform.uvRect = new Rect(platform.uvRect.x + finalSpeed * 4, 0f, 1f, 1f);
     }
 }
