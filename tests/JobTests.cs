@@ -259,8 +259,8 @@ public class JobTests
     public void Job9_ThePlayerInTheZoneIsChasedForTiempoDeEspera()
     {
         moveNightmare nightmare = Nightmare();
-        GameObject player = Player();
-        Zone(nightmare).gameObject.SendMessage("OnTriggerEnter2D", player.AddComponent<Collider2D>());
+        ZonaDePeligro zone = Zone(nightmare);
+        zone.gameObject.SendMessage("OnTriggerEnter2D", nightmare.leader.gameObject.AddComponent<Collider2D>());
         Frames(3);
         Assert.True(nightmare.seguir);
         Engine.Frame();
