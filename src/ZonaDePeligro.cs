@@ -12,7 +12,7 @@ public class ZonaDePeligro : MonoBehaviour
         if(other.transform.tag == "Player")
         {
             yo.seguir = true;
-            // Each entry starts another timer, so an earlier one may stop the chase early.
+            StopAllCoroutines();
             StartCoroutine(DejarDeSeguir());
         }
     }

@@ -260,10 +260,14 @@ public class JobTests
     {
         moveNightmare nightmare = Nightmare();
         ZonaDePeligro zone = Zone(nightmare);
-        zone.gameObject.SendMessage("OnTriggerEnter2D", nightmare.leader.gameObject.AddComponent<Collider2D>());
+        Collider2D player = nightmare.leader.gameObject.AddComponent<Collider2D>();
+        zone.gameObject.SendMessage("OnTriggerEnter2D", player);
         Frames(3);
         Assert.True(nightmare.seguir);
+        zone.gameObject.SendMessage("OnTriggerEnter2D", player);
         Engine.Frame();
+        Assert.True(nightmare.seguir);
+        Frames(3);
         Assert.False(nightmare.seguir);
     }
 

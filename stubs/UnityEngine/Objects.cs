@@ -64,6 +64,8 @@ namespace UnityEngine
                 routines.Add((routine, Time.time + (routine.Current is WaitForSeconds wait ? wait.seconds : 0f)));
         }
 
+        public void StopAllCoroutines() { routines.Clear(); }
+
         internal void ResumeCoroutines()
         {
             foreach (var due in routines.Where(r => Time.time >= r.resumeAt).ToList())
