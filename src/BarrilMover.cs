@@ -36,7 +36,6 @@ public class BarrilMover : MonoBehaviour
     }
     public static bool Llave_mente()
     {
-        bool r = bandera_mente;
-        return r;
+        return bandera_mente;
     }
 }

@@ -35,7 +35,6 @@ public class MesaMover : MonoBehaviour
     }
     public static bool Llave_corazon()
     {
-        bool r = bandera_corazon;
-        return r;
+        return bandera_corazon;
     }
 }

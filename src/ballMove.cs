@@ -33,8 +33,7 @@ public class ballMove : MonoBehaviour
     }
     public static bool Llave_cuerpo()
     {
-        bool r = bandera_cuerpo;
-        return r;
+        return bandera_cuerpo;
     }
     
 }

@@ -43,7 +43,6 @@ public class moveNightmare : MonoBehaviour
         }
         else
         {
-            Rigidbody2D r = GetComponent<Rigidbody2D>();
             // Integer Random.Range excludes the maximum, so any other hit picks one of headings 0
             // to 4.
             direccion = Random.Range(0, 5);
